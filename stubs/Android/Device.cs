@@ -50,6 +50,8 @@ namespace Android
         public Device(Assembly app)
         {
             this.app = app;
+            // Android's personal folder is the app's home; .NET on Linux would take $HOME/Documents.
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Environment.GetEnvironmentVariable("HOME"));
             Resources.Load(app);
         }
 
@@ -343,8 +345,8 @@ namespace Android
                     screen.Append(' ', 2 * Depth(view)).Append(view.GetType().Name)
                         .Append(view.Id == -1 ? "" : "#" + Resources.Name(view.Id)).Append(view.State()).Append('\n');
                 if (top.Dialogs.LastOrDefault() is AlertDialog dialog)
-                    screen.Append($"dialog: {dialog.Title} | {dialog.Message?.Replace("\n", "\\n")} | ")
-                        .Append(string.Join(" ", dialog.Buttons.Select(b => $"[{b.Text}]"))).Append('\n');
+                    screen.Append($"dialog: {dialog.Title} | {dialog.Message?.Replace("\n", "\\n")}")
+                        .Append(string.Concat(dialog.Buttons.Select((b, i) => (i == 0 ? " | " : " ") + $"[{b.Text}]"))).Append('\n');
             }
             foreach (var note in notes)
                 screen.Append(note).Append('\n');
