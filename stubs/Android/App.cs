@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
@@ -79,8 +78,6 @@ namespace Android.App
         internal bool Paused, Stopped;
 
         public Intent Intent { get; set; }
-
-        internal string Label => GetType().GetCustomAttribute<ActivityAttribute>()?.Label;
 
         protected internal virtual void OnCreate(Bundle savedInstanceState) { }
 

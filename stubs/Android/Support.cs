@@ -32,7 +32,7 @@ namespace Android.Support.V7.App
     {
         public ActionBar SupportActionBar { get; private set; }
 
-        public void SetSupportActionBar(Toolbar toolbar) => SupportActionBar = new ActionBar { Title = Label };
+        public void SetSupportActionBar(Toolbar toolbar) => SupportActionBar = new ActionBar();
     }
 
     public class AlertDialog
