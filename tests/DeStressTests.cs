@@ -14,7 +14,7 @@ namespace StressAppTest.Tests
         [Fact]
         public void DoodleIsSavedAndTheScratchBoardErasesItWhereTheFingerPasses()
         {
-            File.Delete(Doodle);
+            if (File.Exists(Doodle)) File.Delete(Doodle);
             var phone = Phone.Registered();
             phone.Do("tap CheckDistress\ntap textView5\nbutton OK\ndraw signaturePad 100,100 400,300 700,150");
 
@@ -38,7 +38,7 @@ namespace StressAppTest.Tests
         [Fact]
         public void BlankPadSavesNothingAndClosesTheDoodle()
         {
-            File.Delete(Doodle);
+            if (File.Exists(Doodle)) File.Delete(Doodle);
             var phone = Phone.Registered();
             phone.Do("tap CheckDistress\ntap textView5\nbutton OK");
 
