@@ -128,7 +128,7 @@ namespace Android.Graphics
         public static Typeface Serif { get; } = new();
     }
 
-    public enum TypefaceStyle { Normal, Bold }
+    public enum TypefaceStyle { Bold }
 }
 
 namespace Android.Graphics.Drawables
@@ -141,5 +141,5 @@ namespace Android.Graphics.Drawables
 
 namespace Android.Util
 {
-    public enum ComplexUnitType { Px, Dip, Sp }
+    public enum ComplexUnitType { Sp }
 }

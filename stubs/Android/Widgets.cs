@@ -11,7 +11,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public enum Orientation { Horizontal, Vertical }
+    public enum Orientation { }
 
     public class LinearLayout : ViewGroup { }
 
