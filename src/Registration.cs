@@ -70,7 +70,8 @@ namespace StressAppTest
                     toast.Show();
                     return;
                 }
-                if (Regex.IsMatch(txtEmail.Text, strCheckEmailRegx))
+                // An age that is not a whole number that fits an int is improper information too.
+                if (Regex.IsMatch(txtEmail.Text, strCheckEmailRegx) && int.TryParse(txtAge.Text, out int age))
                 {
                     // The database file sits in the app's personal folder, so it persists across
                     // launches.
@@ -82,9 +83,10 @@ namespace StressAppTest
                     var p = new Person();
                     p.Name = txtName.Text;
                     p.Email = txtEmail.Text;
-                    p.Age = Convert.ToInt32(txtAge.Text);
+                    p.Age = age;
                     p.City = txtCity.Text;
                     conn.Insert(p);
+                    conn.Close();
 
                     Toast toast = Toast.MakeText(this, "Registration Sucessful", ToastLength.Long);
                     toast.Show();

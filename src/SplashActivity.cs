@@ -22,6 +22,7 @@ namespace StressAppTest
             // An empty table description means no Person table exists yet, which is taken to mean
             // a first run.
             var info = cn.GetTableInfo("Person");
+            cn.Close();
 
             if (info.Count == 0)
             {

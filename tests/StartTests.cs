@@ -34,6 +34,11 @@ namespace StressAppTest.Tests
 
             Assert.Contains("toast: Enter Proper Information", screen);
             Assert.Contains("== Registration ==", screen);
+
+            // An age too large for a whole number is improper too, not a crash.
+            screen = phone.Do("type txtEmail ann@example.com\ntype txtAge 99999999999\ntap imgAdd");
+            Assert.Contains("toast: Enter Proper Information", screen);
+            Assert.Contains("== Registration ==", screen);
             using var db = new SQLiteConnection(Path.Combine(phone.Home, "Detail_DB.db"));
             Assert.Empty(db.GetTableInfo("Person"));
         }
