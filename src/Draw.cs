@@ -67,8 +67,8 @@ namespace StressAppTest
 
             button.Click += delegate
             {
-                // An empty pad shows a message instead of saving; the screen still closes after
-                // that.
+                // An empty pad shows a message instead of saving, and the screen stays open so the
+                // user can draw.
                 if (signature.IsBlank == true)
                 {
                     AlertDialog.Builder dialog2 = new AlertDialog.Builder(this);
@@ -104,9 +104,8 @@ namespace StressAppTest
                             Directory.CreateDirectory(dir);
                         }
 
-                        // OpenOrCreate does not truncate, so a shorter new image can leave
-                        // trailing bytes of an older, larger file.
-                        using (var fileStream = new FileStream(path, FileMode.OpenOrCreate))
+                        // Create truncates, so no bytes of an older, larger image remain.
+                        using (var fileStream = new FileStream(path, FileMode.Create))
                         {
                             // PNG is lossless; the quality value 100 makes no difference for this
                             // format.
@@ -115,17 +114,16 @@ namespace StressAppTest
                         // The scratch board starts only after the file has been written, since it
                         // reads that file when it is created.
                         StartActivity(typeof(Deed));
+                        this.Finish();
                     }
                     catch (Exception)
                     {
                         // Any failure while creating the folder or writing the file shows a short
-                        // retry message, and no scratch board opens.
+                        // retry message, and no scratch board opens; the screen stays for the retry.
                         Toast.MakeText(this, "Try Once Again", ToastLength.Short).Show();// handle/suppress exception
                     }
                    
                 }
-                // Runs on both paths, so this screen never stays open after the button is pressed.
-                this.Finish();
             };
 
             button.Dispose();

@@ -36,14 +36,17 @@ namespace StressAppTest.Tests
         }
 
         [Fact]
-        public void BlankPadSavesNothingAndClosesTheDoodle()
+        public void BlankPadSavesNothingAndStaysToBeDrawnOn()
         {
             if (File.Exists(Doodle)) File.Delete(Doodle);
             var phone = Phone.Registered();
             phone.Do("tap CheckDistress\ntap textView5\nbutton OK");
 
-            Assert.Contains("== Distress ==", phone.Do("tap Send"));
+            var screen = phone.Do("tap Send");
+            Assert.Contains("== Draw ==", screen);
+            Assert.Contains("dialog:  | No signature to save. | [Okay]", screen);
             Assert.False(File.Exists(Doodle));
+            Assert.Contains("== Deed ==", phone.Do("button Okay\ndraw signaturePad 100,100 400,300\ntap Send"));
         }
 
         [Fact]
