@@ -62,7 +62,7 @@ namespace StressAppTest
                 RadioGroup store7 = FindViewById<RadioGroup>(Resource.Id.group7);
                 RadioButton radio7 = FindViewById<RadioButton>(store7.CheckedRadioButtonId);
                
-                // Question 1 scores 0 to 4 using all five buttons (R1, R2, R3, R11, R12).
+                // Every question scores 0 to 4 using all five buttons (R1, R2, R3, R11, R12).
                 if (radio1 == rd1)
                 {
                     v1 = 0;
@@ -83,7 +83,6 @@ namespace StressAppTest
                 {
                     v1 = 4;
                 }
-                // Question 2 only scores 0 to 2; checking R11 or R12 here adds nothing.
                 if (radio2 == rd1)
                 {
                     v2 = 0;
@@ -96,7 +95,14 @@ namespace StressAppTest
                 {
                     v2 = 2;
                 }
-                // Questions 3 to 7 score 0 to 3; R12 is not matched for them.
+                else if (radio2 == rd4)
+                {
+                    v2 = 3;
+                }
+                else if (radio2 == rd5)
+                {
+                    v2 = 4;
+                }
                 if (radio3 == rd1)
                 {
                     v3 = 0;
@@ -112,6 +118,10 @@ namespace StressAppTest
                 else if (radio3 == rd4)
                 {
                     v3 = 3;
+                }
+                else if (radio3 == rd5)
+                {
+                    v3 = 4;
                 }
                 if (radio4 == rd1)
                 {
@@ -129,6 +139,10 @@ namespace StressAppTest
                 {
                     v4 = 3;
                 }
+                else if (radio4 == rd5)
+                {
+                    v4 = 4;
+                }
                 if (radio5 == rd1)
                 {
                     v5 = 0;
@@ -144,6 +158,10 @@ namespace StressAppTest
                 else if (radio5 == rd4)
                 {
                     v5 = 3;
+                }
+                else if (radio5 == rd5)
+                {
+                    v5 = 4;
                 }
                 if (radio6 == rd1)
                 {
@@ -161,6 +179,10 @@ namespace StressAppTest
                 {
                     v6 = 3;
                 }
+                else if (radio6 == rd5)
+                {
+                    v6 = 4;
+                }
                 if (radio7 == rd1)
                 {
                     v7 = 0;
@@ -177,8 +199,12 @@ namespace StressAppTest
                 {
                     v7 = 3;
                 }
-                // Maximum total is 4 + 2 + 5*3 = 21, e.g. every highest choice gives 21, which
-                // falls in the 15-21 band.
+                else if (radio7 == rd5)
+                {
+                    v7 = 4;
+                }
+                // Maximum total is 7*4 = 28, e.g. every highest choice gives 28, which falls in
+                // the 22+ band.
                 ans = v1 + v2 + v3 + v4 + v5 + v6 + v7;
                 Android.Support.V7.App.AlertDialog.Builder alert = new Android.Support.V7.App.AlertDialog.Builder(this);
                 alert.SetTitle("Result");

@@ -50,7 +50,7 @@ namespace StressAppTest.Tests
 
         [Theory]
         [InlineData("as_3", "submit", "group", "R1 R2 R3 R11 R12", "444444422", "7:intake is healthy|8:slightly higher|15:slightly higher|16:brief counseling|19:brief counseling|20:very high|32:very high")]
-        [InlineData("as_4", "submit", "group", "R1 R2 R3 R11 R12", "4233333", "7:not have clinically significant|8:Sub threshold|14:Sub threshold|15:moderate severity|21:moderate severity")]
+        [InlineData("as_4", "submit", "group", "R1 R2 R3 R11 R12", "4444444", "7:not have clinically significant|8:Sub threshold|14:Sub threshold|15:moderate severity|21:moderate severity|22:Severe Clinical|28:Severe Clinical")]
         [InlineData("as_8", "b1", "radiogroup", "rd1 rd2 rd3 rd4 rd5", "44444444", "15:may be higher than usual|16:some ability to handle|25:some ability to handle|26:handle your anger effectively|32:handle your anger effectively")]
         public void RadioScaleShowsTheMessageOfItsTotalsBand(string scale, string submit, string group, string buttons, string maxima, string bands)
         {
