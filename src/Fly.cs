@@ -331,6 +331,11 @@ namespace StressAppTest
 			// creation.
 			_player.Start();
 		}
+		protected override void OnDestroy()
+		{
+			base.OnDestroy();
+			_player.Release();
+		}
 		public override void OnBackPressed()
 		{
 			_player.Stop();

@@ -266,8 +266,8 @@ namespace StressAppTest
 		private MediaPlayer _player;
 		Toolbar mToolbar;
 		/// <summary>
-		/// Starts true and is inverted in OnResume, which runs right after OnCreate, so the first
-		/// tap sees false and starts playback.
+		/// Set false in OnResume, which runs right after OnCreate and after every pause, when the
+		/// player is never playing, so the first tap there starts playback.
 		/// </summary>
 		private bool isPlaying = true;
 
@@ -335,9 +335,13 @@ namespace StressAppTest
 		protected override void OnResume()
 		{
 			base.OnResume();
-			// Inverted on every resume, so the flag's meaning depends on how many pause and resume
-			// cycles have occurred.
-			isPlaying = !isPlaying;
+			// OnPause has paused the player, or it has not started yet.
+			isPlaying = false;
+		}
+		protected override void OnDestroy()
+		{
+			base.OnDestroy();
+			_player.Release();
 		}
 		public override void OnBackPressed()
 		{

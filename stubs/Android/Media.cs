@@ -1,5 +1,6 @@
 // Stand-in for Android: Android.Media's MediaPlayer. There is no sound device: a player opens its
-// raw resource and keeps its state, and the device's screen lists the players that are playing.
+// raw resource and keeps its state, and the device's screen lists the players that are playing
+// until they are released.
 using System;
 using Android.Content;
 using Android.Content.Res;
@@ -9,6 +10,7 @@ namespace Android.Media
     public class MediaPlayer
     {
         internal string Name;
+        Device device;
         internal bool Playing;
         bool stopped;
 
@@ -18,7 +20,7 @@ namespace Android.Media
         public static MediaPlayer Create(Context context, int resid)
         {
             Resources.File(resid, "Raw");
-            var player = new MediaPlayer { Name = Resources.Name(resid) };
+            var player = new MediaPlayer { Name = Resources.Name(resid), device = context.Device };
             context.Device.Players.Add(player);
             return player;
         }
@@ -32,6 +34,12 @@ namespace Android.Media
         {
             Playing = false;
             stopped = true;
+        }
+
+        public void Release()
+        {
+            Playing = false;
+            device.Players.Remove(this);
         }
     }
 }
