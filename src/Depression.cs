@@ -21,6 +21,7 @@ using Android.Text.Method;
 using Android.Provider;
 using Android.Support.V4.View;
 using Android.Support.V7.Widget;
+using Toolbar = Android.Support.V7.Widget.Toolbar;
 using Environment = System.Environment;
 
 
