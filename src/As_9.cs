@@ -123,11 +123,11 @@ namespace StressAppTest
 				ans = t1+t2+t3+t4+t5+t6+t7+t8+t9+t10;
 				Android.Support.V7.App.AlertDialog.Builder alert = new Android.Support.V7.App.AlertDialog.Builder (this);
 				alert.SetTitle ("Result");
-				// A total of 10 or less counts as incomplete. Ten answers of 1 each sum to exactly
-				// 10 and still land here.
-				if (ans <= 10) {
+				// A total under 10 counts as incomplete. Ten answers of 1 each sum to exactly 10,
+				// the lowest complete total.
+				if (ans < 10) {
 					alert.SetMessage ("Please answer all the questions");
-				} else if (ans >= 11 && ans <= 19) {
+				} else if (ans >= 10 && ans <= 19) {
 					{
 						alert.SetMessage ("Your scores suggest that You do not suffer from test anxiety and are fairly relaxed before or during an exam.");
 					}

@@ -36,7 +36,7 @@ namespace StressAppTest.Tests
         [InlineData("as_5", "submit", 14, 4, "0:LOW STRESS|19:LOW STRESS|20:Moderate intensity|39:Moderate intensity|40:HIGH STRESS|56:HIGH STRESS")]
         [InlineData("as_6", "b1", 10, 3, "14:low self-esteem|15:within normal range|25:within normal range|26:high self- esteem|30:high self- esteem")]
         [InlineData("as_7", "b1", 9, 7, "35:not be suffering from fatigue|36:symptoms of being fatigues|63:symptoms of being fatigues")]
-        [InlineData("as_9", "submit", 10, 5, "10:Please answer all the questions|11:do not suffer from test anxiety|19:do not suffer from test anxiety|20:some of the characteristics|35:some of the characteristics|36:unhealthy level|50:unhealthy level")]
+        [InlineData("as_9", "submit", 10, 5, "9:Please answer all the questions|10:do not suffer from test anxiety|19:do not suffer from test anxiety|20:some of the characteristics|35:some of the characteristics|36:unhealthy level|50:unhealthy level")]
         [InlineData("as_10", "submit", 12, 5, "11:Please answer all the questions|12:Dissatisfied|27:Dissatisfied|28:Moderately satisfied|43:Moderately satisfied|44:Extremely Satisfied|60:Extremely Satisfied")]
         [InlineData("as_11", "submit", 10, 5, "0:No signs|19:No signs|20:MILD DEPRESSION|24:MILD DEPRESSION|25:MODERATE DEPRESSION|29:MODERATE DEPRESSION|30:SEVERE DEPRESSION|50:SEVERE DEPRESSION")]
         [InlineData("as_12", "submit", 7, 3, "0:MILD Anxiety|5:MILD Anxiety|6:MODERATE Anxiety|10:MODERATE Anxiety|11:SEVERE Anxiety|15:SEVERE Anxiety|16:Anxiety Disorder|21:Anxiety Disorder")]
