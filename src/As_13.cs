@@ -154,6 +154,17 @@ namespace StressAppTest
 
             }
         }
+
+        /// <summary>
+        /// Android gives the sliders their saved progress back without fromUser, so the labels
+        /// are rewritten from them here, as a drag would.
+        /// </summary>
+        protected override void OnRestoreInstanceState(Bundle savedInstanceState)
+        {
+            base.OnRestoreInstanceState(savedInstanceState);
+            OnProgressChanged(_seekBar1, _seekBar1.Progress, true);
+        }
+
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
             var id = item.ItemId;

@@ -81,6 +81,8 @@ namespace Android.App
 
         protected internal virtual void OnCreate(Bundle savedInstanceState) { }
 
+        protected internal virtual void OnRestoreInstanceState(Bundle savedInstanceState) { }
+
         protected internal virtual void OnResume() { }
 
         protected internal virtual void OnPause() { }
