@@ -98,7 +98,6 @@ namespace StressAppTest
                         // The two flags are passed straight to SignaturePad when it renders the
                         // drawing as a bitmap.
                         Bitmap signatureBitmap = signature.GetImage(true, true);
-                        MemoryStream tempStream = new MemoryStream();
                         if (!Directory.Exists(dir))
                         {
                             Directory.CreateDirectory(dir);

@@ -74,12 +74,11 @@ namespace StressAppTest
 				// The row id from a resource-backed ArrayAdapter equals the position, so index is
 				// the colour's row in emotion_array.
 				index = spinner.GetItemIdAtPosition(e.Position);
-				long num = index;
 
 				// Only rows 0 to 4 have a balloon image; any other row leaves the current image
 				// unchanged.
-				if ((num <= 4) && (num >= 0)) {
-					switch (num) {
+				if ((index <= 4) && (index >= 0)) {
+					switch (index) {
 					case 0: 
 						ball.SetImageResource (Resource.Drawable.orange);
 						break;
@@ -222,8 +221,7 @@ namespace StressAppTest
 					// One of four release animations is chosen at random; Next(4) returns 0 to 3,
 					// matching the four cases.
 					Random rnd = new Random();
-					int x = 4;
-					switch (rnd.Next(x))
+					switch (rnd.Next(4))
 					{
 						case 0:
 							ball.StartAnimation(slideanim);
@@ -251,12 +249,10 @@ namespace StressAppTest
 					btn.Visibility = ViewStates.Gone;
 				};
 
-			long num = color_index;
-
 			// Colour rows 0 to 4 match the colour list in Game2, here using the small balloon
 			// images.
-			if ((num <= 4) && (num >= 0)) {
-				switch (num) {
+			if ((color_index <= 4) && (color_index >= 0)) {
+				switch (color_index) {
 				case 0: 
 					ball.SetImageResource (Resource.Drawable.orangeSmall);
 					break;
@@ -276,11 +272,10 @@ namespace StressAppTest
 				}
 			}
 
-			long number = emotion_index;
 			// Emotion values 0 to 6 each select a background and a label; values outside that
 			// range leave both as the layout defines them.
-			if ((number <= 6) && (number >= 0)) {
-				switch (number) {
+			if ((emotion_index <= 6) && (emotion_index >= 0)) {
+				switch (emotion_index) {
 				case 0: 
 					bg.SetImageResource (Resource.Drawable.game3bg);
 					by.Text = "Angry";
