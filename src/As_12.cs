@@ -89,11 +89,11 @@ namespace StressAppTest
             _seekBar7.SetOnSeekBarChangeListener(this);
 
 
-            Button saveButton = FindViewById<Button>(Resource.Id.submit);
+            Button calculate = FindViewById<Button>(Resource.Id.submit);
 
             // Scores are parsed from the label text, not the sliders, so a label must hold a plain
             // integer that fits a 16-bit short or Convert.ToInt16 throws.
-            saveButton.Click += (object sender, EventArgs e) =>
+            calculate.Click += (object sender, EventArgs e) =>
             {
                 int t1, t2, t3, t4, t5, t6, t7, ans;
 

@@ -79,11 +79,11 @@ namespace StressAppTest
             _seekBar7.SetOnSeekBarChangeListener(this);
 
 
-            Button saveButton = FindViewById<Button>(Resource.Id.submit);
+            Button calculate = FindViewById<Button>(Resource.Id.submit);
 
             // As on the anxiety screen, the labels are the source of the scores; each must parse
             // as a 16-bit integer or the conversion throws before any dialog appears.
-            saveButton.Click += (object sender, EventArgs e) =>
+            calculate.Click += (object sender, EventArgs e) =>
             {
                 int t1, t2, t3, t4, t5, t6, t7, ans;
 

@@ -55,26 +55,26 @@ namespace StressAppTest
             // nothing is cached between presses except the v fields.
             as_3.Click += delegate
             {
-                RadioGroup store1 = FindViewById<RadioGroup>(Resource.Id.group1);
+                RadioGroup group1 = FindViewById<RadioGroup>(Resource.Id.group1);
                 // CheckedRadioButtonId is -1 when nothing in the group is checked, so the lookup
                 // yields null and none of the branches below match.
-                RadioButton radio1 = FindViewById<RadioButton>(store1.CheckedRadioButtonId);
-                RadioGroup store2 = FindViewById<RadioGroup>(Resource.Id.group2);
-                RadioButton radio2 = FindViewById<RadioButton>(store2.CheckedRadioButtonId);
-                RadioGroup store3 = FindViewById<RadioGroup>(Resource.Id.group3);
-                RadioButton radio3 = FindViewById<RadioButton>(store3.CheckedRadioButtonId);
-                RadioGroup store4 = FindViewById<RadioGroup>(Resource.Id.group4);
-                RadioButton radio4 = FindViewById<RadioButton>(store4.CheckedRadioButtonId);
-                RadioGroup store5 = FindViewById<RadioGroup>(Resource.Id.group5);
-                RadioButton radio5 = FindViewById<RadioButton>(store5.CheckedRadioButtonId);
-                RadioGroup store6 = FindViewById<RadioGroup>(Resource.Id.group6);
-                RadioButton radio6 = FindViewById<RadioButton>(store6.CheckedRadioButtonId);
-                RadioGroup store7 = FindViewById<RadioGroup>(Resource.Id.group7);
-                RadioButton radio7 = FindViewById<RadioButton>(store7.CheckedRadioButtonId);
-                RadioGroup store8 = FindViewById<RadioGroup>(Resource.Id.group8);
-                RadioButton radio8 = FindViewById<RadioButton>(store8.CheckedRadioButtonId);
-                RadioGroup store9 = FindViewById<RadioGroup>(Resource.Id.group9);
-                RadioButton radio9 = FindViewById<RadioButton>(store9.CheckedRadioButtonId);
+                RadioButton radio1 = FindViewById<RadioButton>(group1.CheckedRadioButtonId);
+                RadioGroup group2 = FindViewById<RadioGroup>(Resource.Id.group2);
+                RadioButton radio2 = FindViewById<RadioButton>(group2.CheckedRadioButtonId);
+                RadioGroup group3 = FindViewById<RadioGroup>(Resource.Id.group3);
+                RadioButton radio3 = FindViewById<RadioButton>(group3.CheckedRadioButtonId);
+                RadioGroup group4 = FindViewById<RadioGroup>(Resource.Id.group4);
+                RadioButton radio4 = FindViewById<RadioButton>(group4.CheckedRadioButtonId);
+                RadioGroup group5 = FindViewById<RadioGroup>(Resource.Id.group5);
+                RadioButton radio5 = FindViewById<RadioButton>(group5.CheckedRadioButtonId);
+                RadioGroup group6 = FindViewById<RadioGroup>(Resource.Id.group6);
+                RadioButton radio6 = FindViewById<RadioButton>(group6.CheckedRadioButtonId);
+                RadioGroup group7 = FindViewById<RadioGroup>(Resource.Id.group7);
+                RadioButton radio7 = FindViewById<RadioButton>(group7.CheckedRadioButtonId);
+                RadioGroup group8 = FindViewById<RadioGroup>(Resource.Id.group8);
+                RadioButton radio8 = FindViewById<RadioButton>(group8.CheckedRadioButtonId);
+                RadioGroup group9 = FindViewById<RadioGroup>(Resource.Id.group9);
+                RadioButton radio9 = FindViewById<RadioButton>(group9.CheckedRadioButtonId);
                 // Position maps to points: R1=0, R2=1, R3=2, R11=3, R12=4. A checked button that
                 // is none of these five leaves v unchanged.
                 if(radio1 == rd1)

@@ -47,20 +47,20 @@ namespace StressAppTest
             Button as_4 = FindViewById<Button>(Resource.Id.submit);
             as_4.Click += delegate
             {
-                RadioGroup store1 = FindViewById<RadioGroup>(Resource.Id.group1);
-                RadioButton radio1 = FindViewById<RadioButton>(store1.CheckedRadioButtonId);
-                RadioGroup store2 = FindViewById<RadioGroup>(Resource.Id.group2);
-                RadioButton radio2 = FindViewById<RadioButton>(store2.CheckedRadioButtonId);
-                RadioGroup store3 = FindViewById<RadioGroup>(Resource.Id.group3);
-                RadioButton radio3 = FindViewById<RadioButton>(store3.CheckedRadioButtonId);
-                RadioGroup store4 = FindViewById<RadioGroup>(Resource.Id.group4);
-                RadioButton radio4 = FindViewById<RadioButton>(store4.CheckedRadioButtonId);
-                RadioGroup store5 = FindViewById<RadioGroup>(Resource.Id.group5);
-                RadioButton radio5 = FindViewById<RadioButton>(store5.CheckedRadioButtonId);
-                RadioGroup store6 = FindViewById<RadioGroup>(Resource.Id.group6);
-                RadioButton radio6 = FindViewById<RadioButton>(store6.CheckedRadioButtonId);
-                RadioGroup store7 = FindViewById<RadioGroup>(Resource.Id.group7);
-                RadioButton radio7 = FindViewById<RadioButton>(store7.CheckedRadioButtonId);
+                RadioGroup group1 = FindViewById<RadioGroup>(Resource.Id.group1);
+                RadioButton radio1 = FindViewById<RadioButton>(group1.CheckedRadioButtonId);
+                RadioGroup group2 = FindViewById<RadioGroup>(Resource.Id.group2);
+                RadioButton radio2 = FindViewById<RadioButton>(group2.CheckedRadioButtonId);
+                RadioGroup group3 = FindViewById<RadioGroup>(Resource.Id.group3);
+                RadioButton radio3 = FindViewById<RadioButton>(group3.CheckedRadioButtonId);
+                RadioGroup group4 = FindViewById<RadioGroup>(Resource.Id.group4);
+                RadioButton radio4 = FindViewById<RadioButton>(group4.CheckedRadioButtonId);
+                RadioGroup group5 = FindViewById<RadioGroup>(Resource.Id.group5);
+                RadioButton radio5 = FindViewById<RadioButton>(group5.CheckedRadioButtonId);
+                RadioGroup group6 = FindViewById<RadioGroup>(Resource.Id.group6);
+                RadioButton radio6 = FindViewById<RadioButton>(group6.CheckedRadioButtonId);
+                RadioGroup group7 = FindViewById<RadioGroup>(Resource.Id.group7);
+                RadioButton radio7 = FindViewById<RadioButton>(group7.CheckedRadioButtonId);
                
                 // Every question scores 0 to 4 using all five buttons (R1, R2, R3, R11, R12).
                 if (radio1 == rd1)

@@ -83,10 +83,10 @@ namespace StressAppTest
             _seekBar10.SetOnSeekBarChangeListener(this);
 
 
-            Button buttonFrag = FindViewById<Button>(Resource.Id.b1);
+            Button button = FindViewById<Button>(Resource.Id.b1);
             // Scoring parses the label text, so each label must hold an integer. Until its slider
             // is first moved by the user, a label shows whatever text the layout gives it.
-            buttonFrag.Click += (sender, e) =>
+            button.Click += (sender, e) =>
             {
 
                 int t1, t2, t3, t4, t5, t6, t7, t8, t9, t10;

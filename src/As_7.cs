@@ -80,10 +80,10 @@ namespace StressAppTest
             
 
 
-            Button buttonFrag = FindViewById<Button>(Resource.Id.b1);
+            Button button = FindViewById<Button>(Resource.Id.b1);
             // Each label must contain integer text when the button is pressed. It holds the
             // layout's text until its slider is moved by the user.
-            buttonFrag.Click += (sender, e) =>
+            button.Click += (sender, e) =>
             {
 
                 int t1, t2, t3, t4, t5, t6, t7, t8, t9;
