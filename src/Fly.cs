@@ -206,7 +206,7 @@ namespace StressAppTest
 
 			ImageView ball = FindViewById<ImageView>(Resource.Id.ball);
 			ImageView bg = FindViewById<ImageView> (Resource.Id.game3bg);
-			TextView by = FindViewById<TextView> (Resource.Id.backy);
+			TextView emotionName = FindViewById<TextView> (Resource.Id.backy);
 			LinearLayout emotion = FindViewById<LinearLayout> (Resource.Id.emotion);
 			Android.Views.Animations.Animation slideanim=AnimationUtils.LoadAnimation(this,Resource.Animation.game3animation);
 			Android.Views.Animations.Animation slideanim1=AnimationUtils.LoadAnimation(this,Resource.Animation.game3animation1);
@@ -278,31 +278,31 @@ namespace StressAppTest
 				switch (emotion_index) {
 				case 0: 
 					bg.SetImageResource (Resource.Drawable.game3bg);
-					by.Text = "Angry";
+					emotionName.Text = "Angry";
 					break;
 				case 1: 
 					bg.SetImageResource (Resource.Drawable.game3bg1);
-					by.Text = "Sad";
+					emotionName.Text = "Sad";
 					break;
 				case 2: 
 					bg.SetImageResource (Resource.Drawable.game3bg2);
-					by.Text = "Irritated";
+					emotionName.Text = "Irritated";
 					break;
 				case 3: 
 					bg.SetImageResource (Resource.Drawable.game3bg3);
-					by.Text = "Frustrated";
+					emotionName.Text = "Frustrated";
 					break;
 				case 4: 
 					bg.SetImageResource (Resource.Drawable.game3bg4);
-					by.Text = "Depressed";
+					emotionName.Text = "Depressed";
 					break;
 				case 5: 
 					bg.SetImageResource (Resource.Drawable.game3bg5);
-					by.Text = "Low";
+					emotionName.Text = "Low";
 					break;
 				case 6: 
 					bg.SetImageResource (Resource.Drawable.game3bg6);
-					by.Text = "Gloomy";
+					emotionName.Text = "Gloomy";
 					break;
 					
 				}

@@ -38,16 +38,16 @@ namespace StressAppTest
             rateBtn.Click += delegate { StartActivity(typeof(Assessment)); };
 
             //Btn to find stress solutions
-            TextView finddSolutions = FindViewById<TextView>(Resource.Id.SolutionBtn);
-            finddSolutions.Click += delegate { StartActivity(typeof(FindSolution)); };
+            TextView findSolutions = FindViewById<TextView>(Resource.Id.SolutionBtn);
+            findSolutions.Click += delegate { StartActivity(typeof(FindSolution)); };
 
             //Btn to check yourself for distress
             TextView checkDistress = FindViewById<TextView>(Resource.Id.CheckDistress);
             checkDistress.Click += delegate { StartActivity(typeof(Distress)); };
 
             //Btn for Articles
-            TextView artcleBtn = FindViewById<TextView>(Resource.Id.ArticleBtn);
-            artcleBtn.Click += delegate { StartActivity(typeof(Articles)); };
+            TextView articleBtn = FindViewById<TextView>(Resource.Id.ArticleBtn);
+            articleBtn.Click += delegate { StartActivity(typeof(Articles)); };
 
             //Click for Music
             TextView musicBtn = FindViewById<TextView>(Resource.Id.MusicBtn1);

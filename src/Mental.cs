@@ -324,13 +324,13 @@ namespace StressAppTest
 			// Playback is paused and the icon set to play whenever the screen leaves the
 			// foreground; both OnPause and OnStop do this, so a full exit pauses twice.
 			_player.Pause();
-			change ();
+			ShowPlayIcon ();
 		}
 		protected override void OnStop()
 		{
 			base.OnStop();
 			_player.Pause();
-			change ();
+			ShowPlayIcon ();
 		}
 		protected override void OnResume()
 		{
@@ -353,7 +353,7 @@ namespace StressAppTest
 		/// <summary>
 		/// Looks the button up again because it is a local in OnCreate, not a field.
 		/// </summary>
-		public void change()
+		public void ShowPlayIcon()
 		{
 			ImageButton playButton = FindViewById<ImageButton> (Resource.Id.imageButton1);
 			playButton.SetImageResource (Resource.Drawable.Play1);
