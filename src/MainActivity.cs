@@ -24,10 +24,8 @@ namespace StressAppTest
             SetContentView(Resource.Layout.Main_page);
 
             //Click for Did You know
-            TextView DidYouKnow = FindViewById<TextView>(Resource.Id.DidYouKnowBtn);
-            // The local named DidYouKnow shadows the activity type, and typeof still resolves to
-            // the class.
-            DidYouKnow.Click += delegate { StartActivity(typeof(DidYouKnow)); };
+            TextView didYouKnow = FindViewById<TextView>(Resource.Id.DidYouKnowBtn);
+            didYouKnow.Click += delegate { StartActivity(typeof(DidYouKnow)); };
 
             //Click for Music
             TextView music = FindViewById<TextView>(Resource.Id.MusicBtn);
@@ -56,10 +54,8 @@ namespace StressAppTest
             musicBtn.Click += delegate { StartActivity(typeof(Music)); };
 
             // Click for ContactFormBtn
-             Button ContactForm = FindViewById<Button>(Resource.Id.ContactFormBtn);
-             // Inside the delegate, ContactForm names the local Button, so typeof picks the
-             // activity class only because typeof needs a type name.
-             ContactForm.Click += delegate { StartActivity(typeof(ContactForm)); };
+             Button contactForm = FindViewById<Button>(Resource.Id.ContactFormBtn);
+             contactForm.Click += delegate { StartActivity(typeof(ContactForm)); };
 
             //Toolbar modification
             mToolbar = FindViewById<SupportToolbar>(Resource.Id.toolbar);
